@@ -1,0 +1,18 @@
+using UnityEngine;
+
+public class LifterParking : MonoBehaviour {
+
+	public AttachAeroplane attach;
+
+	public static int count;
+
+	void OnTriggerEnter(Collider other)
+	{
+		if (other.tag == "Lifter" && this.tag=="Lifter") 
+		{
+			attach.Check ();
+		}
+		// Check runs for any entering collider. A matching tag calls it a second time.
+		attach.Check ();
+	}
+}

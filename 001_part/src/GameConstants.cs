@@ -1,5 +1,10 @@
 using UnityEngine;
 
+public enum GameMode
+{
+	CareerMode
+}
+
 public static class GameConstants
 {
 		public static string EMAIL_SUBJECT="Airport Cargo Driver Simulator";

@@ -70,9 +70,9 @@ public class GameManager : MonoBehaviour {
 	void LoadPersistantProperites()
 	{
 		Debug.Log("Loading Persistant Properites of GameManger");
-		// Falls back to GameConfigurations.UnlockedLevelsAtStart when the key has never been
+		// Falls back to GameConstants.levelUnlockedNo when the key has never been
 		// saved.
-		_unlockedLevels = PlayerPrefs.GetInt("unlockedLevelsKey",GameConfigurations.UnlockedLevelsAtStart);
+		_unlockedLevels = PlayerPrefs.GetInt("unlockedLevelsKey",GameConstants.levelUnlockedNo);
 	
 		
 			// Only the exact string "true" counts as rated.

@@ -238,7 +238,7 @@ namespace UnityEngine
 		public static Touch GetTouch (int index) => touches[index];
 	}
 
-	// Kept in a key=value file that Open names; with no file (tests) nothing is written.
+	// Kept in a key=value file that Open names; with none (null), nothing is written.
 	public static class PlayerPrefs
 	{
 		static readonly Dictionary<string, string> data = new Dictionary<string, string> ();

@@ -215,7 +215,7 @@ public static class Host
 		attach.position_aeroplane = Go ("AeroplanePosition");
 		attach.attach_btn = Go ("AttachButton", false);
 		attach.lifter_position = Go ("LifterPosition").At (-20, 25);
-		attach.parking_off = Go ("LifterParking");
+		attach.parking_off = Go ("LifterParking", true, null, "Lifter");
 		attach.parking_off.AddComponent<LifterParking> ().attach = attach;
 		attach.parking = Go ("AeroplanePark", false).At (60, 60);
 		attach.parking.AddComponent<AeroplnePark> ().task = objective;

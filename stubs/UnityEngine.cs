@@ -222,7 +222,8 @@ namespace UnityEngine
 	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
 	public struct Touch { public Vector2 position; public TouchPhase phase; }
 
-	// The Host and tests set what the player holds; the Down and Up tests compare with the frame before.
+	// The Host and tests set what the player holds; the mouse's Down and Up tests compare with the frame before.
+	// A key is held for one frame only, so it is down whenever it is held.
 	public static class Input
 	{
 		public static KeyCode key;
@@ -230,7 +231,7 @@ namespace UnityEngine
 		public static bool mouse;
 		internal static bool mouseBefore;
 		public static Touch[] touches = new Touch[0];
-		public static bool GetKey (KeyCode k) => k == key;
+		public static bool GetKeyDown (KeyCode k) => k == key;
 		public static bool GetMouseButton (int button) => mouse;
 		public static bool GetMouseButtonDown (int button) => mouse && !mouseBefore;
 		public static bool GetMouseButtonUp (int button) => !mouse && mouseBefore;

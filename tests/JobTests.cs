@@ -264,7 +264,9 @@ public class JobTests
 	public void LifterCarriesTheAeroplaneToItsPark ()
 	{
 		Play (4);
-		Run ("send LifterParking OnTriggerEnter Lifter");
+		Run ("send LifterParking OnTriggerEnter Civilian");
+		Assert.False (Active ("AttachButton"));
+		Assert.Single (Output ("send LifterParking OnTriggerEnter Lifter").Split ('\n'), l => l.StartsWith ("Count"));
 		Assert.True (Active ("AttachButton"));
 		Assert.False (Active ("Accelerator"));
 		Assert.Equal (Position ("LifterPosition"), Position ("Lifter"));
@@ -299,7 +301,9 @@ public class JobTests
 		NavMeshAgent agent = Get<NavMeshAgent> ("Soldier");
 		Assert.Equal (Position ("SoldierTarget"), agent.destination);
 		Assert.False (agent.isStopped);
-		string log = Output ("move Civilian 13 0 -10", "wait 1");
+		Run ("move Civilian 13 0 -10", "wait 1");
+		Assert.False (agent.isStopped);
+		string log = Output ("move Civilian 10 0 -7", "wait 1");
 		Assert.True (agent.isStopped);
 		Assert.Contains ("Animation.Play Salute", log);
 	}

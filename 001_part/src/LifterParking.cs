@@ -12,7 +12,5 @@ public class LifterParking : MonoBehaviour {
 		{
 			attach.Check ();
 		}
-		// Check runs for any entering collider. A matching tag calls it a second time.
-		attach.Check ();
 	}
 }

@@ -64,9 +64,7 @@ public class MainMenu : MonoBehaviour {
 			StartCoroutine (wait ());
 		}
 
-		// GetKey fires on every frame the key is held, so each frame asks for another
-		// interstitial.
-		if (Input.GetKey (KeyCode.Escape)) 
+		if (Input.GetKeyDown (KeyCode.Escape)) 
 		{
 			if (PluginsInitialization.isPluginInitialized && !PluginsInitialization.isRemoveAds) 
 			{

@@ -29,9 +29,9 @@ public class SoliderWorking : MonoBehaviour
         }
 
         direction = event_point.TransformDirection(Vector3.forward);
-        Debug.DrawRay(event_point.position, Vector3.right, Color.red, distance);
+        Debug.DrawRay(event_point.position, direction, Color.red, distance);
         RaycastHit hit;
-        if (Physics.Raycast(event_point.position, Vector3.right, out hit, distance))
+        if (Physics.Raycast(event_point.position, direction, out hit, distance))
         {
             if (hit.collider.tag == "Civilian")
             {

@@ -48,7 +48,7 @@ public class SmoothFollowOld : MonoBehaviour {
 		rect2 = new Rect (getX (0), getY (280), getX (800), getY (200));
 		rect3 = new Rect (getX (600), getY (0), getX (120), getY (480));
 				
-		SetTarget(target.transform);
+		SetTarget(target);
 	}
 
 	public virtual void SetTarget(Transform obj)
@@ -113,7 +113,7 @@ public class SmoothFollowOld : MonoBehaviour {
 			
 					if (Input.GetMouseButtonUp (0)) {
 						rotationDamping = 2;
-						height = 2;
+						heightDamping = 2;
 					}
 				}
 		}
@@ -157,7 +157,7 @@ public class SmoothFollowOld : MonoBehaviour {
 					
 						if (t.phase == TouchPhase.Ended) {
 							rotationDamping = 2;
-							height = 2;
+							heightDamping = 2;
 						}
 					} 
 			}

@@ -58,7 +58,7 @@ public class GameManager : MonoBehaviour {
 		{
 			Debug.Log(string.Concat("GameManager StartCalled From Scene: ",Application.loadedLevelName));
 			Debug.Log("Initilizing GameManager");
-		LoadPersistantProperites();
+		LoadPersistentProperties();
 	}
 
 
@@ -67,7 +67,7 @@ public class GameManager : MonoBehaviour {
 			
 	}
 	
-	void LoadPersistantProperites()
+	void LoadPersistentProperties()
 	{
 		Debug.Log("Loading Persistant Properites of GameManger");
 		// Falls back to GameConstants.levelUnlockedNo when the key has never been

@@ -148,7 +148,7 @@ public class LevelManager : MonoBehaviour {
 	{
 		yield return new WaitForSeconds (5);
 		objective_dialogue [LevelSelection.current_level].SetActive (false);
-		ControllsersActive ();
+		ControllersActive ();
 	}
 
 	void FPSControllers()
@@ -178,7 +178,7 @@ public class LevelManager : MonoBehaviour {
 		}
 	}
 
-	void ControllsersActive()
+	void ControllersActive()
 	{
 		if (LevelSelection.current_level == 0 || LevelSelection.current_level == 1) 
 		{

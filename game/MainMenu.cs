@@ -9,7 +9,7 @@ public class MainMenu : MonoBehaviour {
 	float time;
 	public GameObject[] dialogues;
 	int number;
-	int n;
+	int shown_number;
 
 	void Awake()
 	{
@@ -23,7 +23,7 @@ public class MainMenu : MonoBehaviour {
 	void Start () 
 	{
 		time = 2;
-		n = -1;
+		shown_number = -1;
 		number = 0;
 		if (PluginsInitialization.isPluginInitialized && !PluginsInitialization.isRemoveAds) 
 		{
@@ -57,10 +57,10 @@ public class MainMenu : MonoBehaviour {
 		}
 		// Each change of number starts one wait, and number advances 0.3 seconds later, wrapping
 		// at 6. more_app therefore needs six sprites, and the cycle takes 1.8 seconds.
-		if (n != number) 
+		if (shown_number != number) 
 		{
 			img_position [2].sprite = more_app [number];
-			n = number;
+			shown_number = number;
 			StartCoroutine (wait ());
 		}
 

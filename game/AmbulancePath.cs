@@ -40,7 +40,7 @@ public class AmbulancePath : MonoBehaviour {
 
 		if (!ParkingAmbulance.patient_load) 
 		{
-			UnityEngine.AI.NavMesh.CalculatePath (transform.position, incident_area [incident_index].position, -1, n_path);
+			UnityEngine.AI.NavMesh.CalculatePath (transform.position, incident_area [incident_index].position, UnityEngine.AI.NavMesh.AllAreas, n_path);
 			lineR.SetVertexCount (n_path.corners.Length);
 			for (int i = 0; i < n_path.corners.Length; i++) {
 				lineR.SetPosition (i, n_path.corners [i]);
@@ -52,7 +52,7 @@ public class AmbulancePath : MonoBehaviour {
 			// corners (0,0,0), (3,0,0), (3,0,4) give 3+4=7. The running distance is zeroed after
 			// each target.
 			for (int i = 0; i < target.Length; i++) {
-				UnityEngine.AI.NavMesh.CalculatePath (transform.position, target [i].position, -1, n_path);
+				UnityEngine.AI.NavMesh.CalculatePath (transform.position, target [i].position, UnityEngine.AI.NavMesh.AllAreas, n_path);
 				for (int j = 0; j < n_path.corners.Length-1; j++) 
 				{
 					distance += Vector3.Distance (n_path.corners [j], n_path.corners [j + 1]);
@@ -64,7 +64,7 @@ public class AmbulancePath : MonoBehaviour {
 				}
 				distance = 0;
 			}
-			UnityEngine.AI.NavMesh.CalculatePath (transform.position, target [target_index].position, -1, n_path);
+			UnityEngine.AI.NavMesh.CalculatePath (transform.position, target [target_index].position, UnityEngine.AI.NavMesh.AllAreas, n_path);
 			lineR.SetVertexCount (n_path.corners.Length);
 			for (int i = 0; i < n_path.corners.Length; i++) {
 				lineR.SetPosition (i, n_path.corners [i]);

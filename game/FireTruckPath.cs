@@ -21,7 +21,7 @@ public class FireTruckPath : MonoBehaviour {
 
 		// Recomputed every frame so the line follows the truck. The vertex count is set before
 		// positions are written, because SetPosition needs an index inside it.
-		UnityEngine.AI.NavMesh.CalculatePath (transform.position, incident_area.position, -1, n_path);
+		UnityEngine.AI.NavMesh.CalculatePath (transform.position, incident_area.position, UnityEngine.AI.NavMesh.AllAreas, n_path);
 		lineR.SetVertexCount (n_path.corners.Length);
 		for (int i = 0; i < n_path.corners.Length; i++) {
 			Debug.Log (i);

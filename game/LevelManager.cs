@@ -412,7 +412,6 @@ public class LevelManager : MonoBehaviour {
 	{
 		is_failure = true;
 		Debug.Log ("Level Fail");
-		is_failure = true;
 		Application.LoadLevel ("GameOver");
 	}
 }

@@ -40,7 +40,7 @@ public class MainMenu : MonoBehaviour {
 	{
 		// time cycles from 2 down to 0. Above 1 shows the first sprite pair and below 1 the
 		// second. At exactly 1 nothing changes.
-		time -= Time.deltaTime * 1;
+		time -= Time.deltaTime;
 		if (time < 0) 
 		{
 			time = 2;

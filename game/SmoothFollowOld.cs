@@ -61,7 +61,7 @@ public class SmoothFollowOld : MonoBehaviour {
 	
 	public virtual void Update () 
 	{
-		// Phase 1. Check the flag before the main loop.
+		// Check the flag before the main loop.
 		// If the flag is true, then return
 		if (isPaused)
 			return;
@@ -170,7 +170,7 @@ public class SmoothFollowOld : MonoBehaviour {
 	/// </summary>
 	public virtual void LateUpdate () 
 	{	
-		// Phase 1. Check the flag before the main loop.
+		// Check the flag before the main loop.
 		// If the flag is true, then return
 		if (isPaused)
 			return;
@@ -218,9 +218,7 @@ public class SmoothFollowOld : MonoBehaviour {
 	/// </summary>
 	public virtual float getX(float valX)
 	{
-		float temp = (valX / 800) * 100;
-
-		return (( temp /100 ) * Screen.width); 
+		return valX / 800 * Screen.width;
 	}
 	
 	/// <summary>
@@ -228,8 +226,6 @@ public class SmoothFollowOld : MonoBehaviour {
 	/// </summary>
 	public virtual float getY(float valY)
 	{
-		float temp = (valY / 480) * 100;
-		
-		return ((temp /100 ) * Screen.height); 
+		return valY / 480 * Screen.height;
 	}
 }

@@ -13,6 +13,7 @@ namespace UnityEngine.AI
 {
 	public class NavMesh
 	{
+		public const int AllAreas = -1;
 		public static bool CalculatePath (Vector3 sourcePosition, Vector3 targetPosition, int areaMask, NavMeshPath path)
 		{
 			path.corners = new[] { sourcePosition, targetPosition };
